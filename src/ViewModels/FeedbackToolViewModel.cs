@@ -219,13 +219,13 @@ namespace FeedbackTool.ViewModels
             bgw.RunWorkerCompleted += (e, s) =>
                 {
                     IsBusy = false;
-                    if (result.Type == ResultType.Ok)
+                    if (result.Type == ResultType.Success)
                     {
                         Logger.Info("Showing tooltip");
                         ToolTipHelper.LaunchToolTipTool(ToolTipHelper.CreateMessageFile(Resources.Tooltip_Title, Resources.Tooltip_Message, Settings.Default.ToolTipTimeout, "message", Resources.Tooltip_Header));
                         Logger.Info("Closing app");
                         // Environment.Exit ends the process at once, so nothing after this call in
-                        // the Ok branch runs.
+                        // the Success branch runs.
                         Exit(BifExitCodeSendSupportPackageSuccessful);
                     }
                     else

@@ -27,7 +27,7 @@ namespace FeedbackTool.ViewModels
             // Each button records its choice before closing, so the caller reads SaveDialogResult
             // after the dialog returns.
             SaveDialogResult = DialogResult.Cancel;
-            TryClose();
+            TryCloseAsync();
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace FeedbackTool.ViewModels
         public void Delete()
         {
             SaveDialogResult = DialogResult.No;
-            TryClose();
+            TryCloseAsync();
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace FeedbackTool.ViewModels
         public void Save()
         {
             SaveDialogResult = DialogResult.Yes;
-            TryClose();
+            TryCloseAsync();
         }
     }
 }

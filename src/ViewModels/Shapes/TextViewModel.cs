@@ -2,6 +2,8 @@ using Caliburn.Micro;
 using FeedbackTool.Enums;
 using log4net;
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows;
 
 namespace FeedbackTool.ViewModels.Shapes
@@ -116,11 +118,12 @@ namespace FeedbackTool.ViewModels.Shapes
         /// Handles the specified color.
         /// </summary>
         /// <param name="message">The message.</param>
-        public void Handle(object message)
+        public Task HandleAsync(object message, CancellationToken cancellationToken)
         {
             // Every message published on the aggregator is cast to Color, so publishing any other
             // type throws here.
             Stroke = (Color)message;
+            return Task.CompletedTask;
         }
 
         /// <summary>

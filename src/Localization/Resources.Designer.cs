@@ -1,0 +1,83 @@
+namespace FeedbackTool.Localization
+{
+    using System.Resources;
+
+    /// <summary>
+    /// Strongly typed access to the user texts in Resources.resx, in the current UI culture.
+    /// </summary>
+    public class Resources
+    {
+        private static readonly ResourceManager ResourceManager =
+            new ResourceManager("FeedbackTool.Localization.Resources", typeof(Resources).Assembly);
+
+        /// <summary>
+        /// Looks up a localized string similar to Feedback Tool.
+        /// </summary>
+        public static string Header => ResourceManager.GetString("Header");
+
+        /// <summary>
+        /// Looks up a localized string similar to -context=.
+        /// </summary>
+        public static string Argument1 => ResourceManager.GetString("Argument1");
+
+        /// <summary>
+        /// Looks up a localized string similar to -page=.
+        /// </summary>
+        public static string Argument2 => ResourceManager.GetString("Argument2");
+
+        /// <summary>
+        /// Looks up a localized string similar to The Feedback Tool was started with a wrong number of arguments. Start it with -context=DIAGNOSIS or -context=SYSTEM, followed by -page=&lt;diagnosis page&gt;..
+        /// </summary>
+        public static string MessageBox_WrongCallParamCount => ResourceManager.GetString("MessageBox_WrongCallParamCount");
+
+        /// <summary>
+        /// Looks up a localized string similar to The first argument must be -context=DIAGNOSIS or -context=SYSTEM..
+        /// </summary>
+        public static string MessageBox_WrongCallParam1 => ResourceManager.GetString("MessageBox_WrongCallParam1");
+
+        /// <summary>
+        /// Looks up a localized string similar to The second argument must be -page=&lt;diagnosis page&gt;..
+        /// </summary>
+        public static string MessageBox_WrongCallParam2 => ResourceManager.GetString("MessageBox_WrongCallParam2");
+
+        /// <summary>
+        /// Looks up a localized string similar to An unexpected error occurred and the Feedback Tool will be closed: {0}.
+        /// </summary>
+        public static string MessageBox_UnhandledExceptionShutdownApplication => ResourceManager.GetString("MessageBox_UnhandledExceptionShutdownApplication");
+
+        /// <summary>
+        /// Looks up a localized string similar to Do you really want to delete this screenshot?.
+        /// </summary>
+        public static string ConfirmDeleteScreenshot => ResourceManager.GetString("ConfirmDeleteScreenshot");
+
+        /// <summary>
+        /// Looks up a localized string similar to Yes.
+        /// </summary>
+        public static string Button_Yes => ResourceManager.GetString("Button_Yes");
+
+        /// <summary>
+        /// Looks up a localized string similar to No.
+        /// </summary>
+        public static string Button_No => ResourceManager.GetString("Button_No");
+
+        /// <summary>
+        /// Looks up a localized string similar to OK.
+        /// </summary>
+        public static string Button_Ok => ResourceManager.GetString("Button_Ok");
+
+        /// <summary>
+        /// Looks up a localized string similar to Feedback Tool.
+        /// </summary>
+        public static string Tooltip_Title => ResourceManager.GetString("Tooltip_Title");
+
+        /// <summary>
+        /// Looks up a localized string similar to Your feedback has been sent. Thank you!.
+        /// </summary>
+        public static string Tooltip_Message => ResourceManager.GetString("Tooltip_Message");
+
+        /// <summary>
+        /// Looks up a localized string similar to Feedback sent.
+        /// </summary>
+        public static string Tooltip_Header => ResourceManager.GetString("Tooltip_Header");
+    }
+}
