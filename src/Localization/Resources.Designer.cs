@@ -79,5 +79,15 @@ namespace FeedbackTool.Localization
         /// Looks up a localized string similar to Feedback sent.
         /// </summary>
         public static string Tooltip_Header => ResourceManager.GetString("Tooltip_Header");
+
+        /// <summary>
+        /// Looks up a localized string similar to The support package could not be created. The Feedback Tool will be closed..
+        /// </summary>
+        public static string MessageBox_SupportPackageNotCreated => ResourceManager.GetString("MessageBox_SupportPackageNotCreated");
+
+        /// <summary>
+        /// Looks up a localized string similar to The support package could not be sent. Please check the network connection and send again..
+        /// </summary>
+        public static string MessageBox_SupportPackageNotUploaded => ResourceManager.GetString("MessageBox_SupportPackageNotUploaded");
     }
 }
