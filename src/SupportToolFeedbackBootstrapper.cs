@@ -173,6 +173,7 @@ namespace FeedbackTool
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            SetCurrentUiCulture();
             var sVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             Logger.Info("******************************************************************************");
             Logger.Info($"Feedback Tool Version {sVersion} starts");
@@ -313,7 +314,7 @@ namespace FeedbackTool
         private static void Exit(int exitCode)
         {
             Logger.Error($"Closing application with exit code {exitCode}.");
-            Environment.Exit(1);
+            Environment.Exit(exitCode);
         }
 
         #endregion HandleExceptions
@@ -370,7 +371,7 @@ namespace FeedbackTool
 
             base.OnUnhandledException(sender, e);
 
-            Logger.Info("Application will be closed with return code 1");
+            Logger.Info($"Application will be closed with return code {BifExitCodeUnhandledException}");
             Exit(BifExitCodeUnhandledException);
         }
     }

@@ -89,5 +89,85 @@ namespace FeedbackTool.Localization
         /// Looks up a localized string similar to The support package could not be sent. Please check the network connection and send again..
         /// </summary>
         public static string MessageBox_SupportPackageNotUploaded => ResourceManager.GetString("MessageBox_SupportPackageNotUploaded");
+
+        /// <summary>
+        /// Looks up a localized string similar to Context:.
+        /// </summary>
+        public static string Label_Context => ResourceManager.GetString("Label_Context");
+
+        /// <summary>
+        /// Looks up a localized string similar to Diagnosis.
+        /// </summary>
+        public static string Context_Diagnosis => ResourceManager.GetString("Context_Diagnosis");
+
+        /// <summary>
+        /// Looks up a localized string similar to System.
+        /// </summary>
+        public static string Context_System => ResourceManager.GetString("Context_System");
+
+        /// <summary>
+        /// Looks up a localized string similar to Screenshots of this session.
+        /// </summary>
+        public static string Label_Screenshots => ResourceManager.GetString("Label_Screenshots");
+
+        /// <summary>
+        /// Looks up a localized string similar to New screenshot.
+        /// </summary>
+        public static string Button_NewScreenshot => ResourceManager.GetString("Button_NewScreenshot");
+
+        /// <summary>
+        /// Looks up a localized string similar to Add marking.
+        /// </summary>
+        public static string Button_AddMarking => ResourceManager.GetString("Button_AddMarking");
+
+        /// <summary>
+        /// Looks up a localized string similar to Delete.
+        /// </summary>
+        public static string Button_Delete => ResourceManager.GetString("Button_Delete");
+
+        /// <summary>
+        /// Looks up a localized string similar to Your comment:.
+        /// </summary>
+        public static string Label_Comments => ResourceManager.GetString("Label_Comments");
+
+        /// <summary>
+        /// Looks up a localized string similar to Evaluation comment.
+        /// </summary>
+        public static string CheckBox_EvaluationComment => ResourceManager.GetString("CheckBox_EvaluationComment");
+
+        /// <summary>
+        /// Looks up a localized string similar to Send.
+        /// </summary>
+        public static string Button_Send => ResourceManager.GetString("Button_Send");
+
+        /// <summary>
+        /// Looks up a localized string similar to Release info.
+        /// </summary>
+        public static string Button_Info => ResourceManager.GetString("Button_Info");
+
+        /// <summary>
+        /// Looks up a localized string similar to Sending the support package....
+        /// </summary>
+        public static string Busy_Sending => ResourceManager.GetString("Busy_Sending");
+
+        /// <summary>
+        /// Looks up a localized string similar to New screenshot.
+        /// </summary>
+        public static string CreateScreenshot_Title => ResourceManager.GetString("CreateScreenshot_Title");
+
+        /// <summary>
+        /// Looks up a localized string similar to Arrange the screen as it should be seen in the screenshot, then take the screenshot..
+        /// </summary>
+        public static string CreateScreenshot_Message => ResourceManager.GetString("CreateScreenshot_Message");
+
+        /// <summary>
+        /// Looks up a localized string similar to Take screenshot.
+        /// </summary>
+        public static string Button_TakeScreenshot => ResourceManager.GetString("Button_TakeScreenshot");
+
+        /// <summary>
+        /// Looks up a localized string similar to Cancel.
+        /// </summary>
+        public static string Button_Cancel => ResourceManager.GetString("Button_Cancel");
     }
 }
