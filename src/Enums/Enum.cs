@@ -12,7 +12,9 @@ namespace FeedbackTool.Enums
         Pen,
         Eraser,
         Text,
-        Rectangle
+        Rectangle,
+        Circle,
+        Line
     }
     public enum Color
     {

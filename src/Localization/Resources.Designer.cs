@@ -169,5 +169,60 @@ namespace FeedbackTool.Localization
         /// Looks up a localized string similar to Cancel.
         /// </summary>
         public static string Button_Cancel => ResourceManager.GetString("Button_Cancel");
+
+        /// <summary>
+        /// Looks up a localized string similar to Add marking.
+        /// </summary>
+        public static string AddMarking_Title => ResourceManager.GetString("AddMarking_Title");
+
+        /// <summary>
+        /// Looks up a localized string similar to Pen.
+        /// </summary>
+        public static string Tool_Pen => ResourceManager.GetString("Tool_Pen");
+
+        /// <summary>
+        /// Looks up a localized string similar to Eraser.
+        /// </summary>
+        public static string Tool_Eraser => ResourceManager.GetString("Tool_Eraser");
+
+        /// <summary>
+        /// Looks up a localized string similar to Text.
+        /// </summary>
+        public static string Tool_Text => ResourceManager.GetString("Tool_Text");
+
+        /// <summary>
+        /// Looks up a localized string similar to Rectangle.
+        /// </summary>
+        public static string Tool_Rectangle => ResourceManager.GetString("Tool_Rectangle");
+
+        /// <summary>
+        /// Looks up a localized string similar to Circle.
+        /// </summary>
+        public static string Tool_Circle => ResourceManager.GetString("Tool_Circle");
+
+        /// <summary>
+        /// Looks up a localized string similar to Line.
+        /// </summary>
+        public static string Tool_Line => ResourceManager.GetString("Tool_Line");
+
+        /// <summary>
+        /// Looks up a localized string similar to Save.
+        /// </summary>
+        public static string Button_Save => ResourceManager.GetString("Button_Save");
+
+        /// <summary>
+        /// Looks up a localized string similar to Close.
+        /// </summary>
+        public static string Button_Close => ResourceManager.GetString("Button_Close");
+
+        /// <summary>
+        /// Looks up a localized string similar to Discard.
+        /// </summary>
+        public static string Button_Discard => ResourceManager.GetString("Button_Discard");
+
+        /// <summary>
+        /// Looks up a localized string similar to The markings are not saved yet. Save them into the screenshot?.
+        /// </summary>
+        public static string SaveMarkings_Question => ResourceManager.GetString("SaveMarkings_Question");
     }
 }
