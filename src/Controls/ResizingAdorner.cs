@@ -243,14 +243,14 @@ namespace FeedbackTool.Controls
                 System.Windows.Controls.Canvas.SetLeft(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement, left - (newWidth - width));
                 Left = left - (newWidth - width);
 
-                // The top edge works from MinHeight rather than Height, because the resize
-                // handlers keep Height at NaN.
-                var height = adornedElement.MinHeight;
-                var newHeight = Math.Max(adornedElement.MinHeight - args.VerticalChange, adorner.DesiredSize.Height);
+                // The top edge works from Height, which EnforceSize has just pinned to the real
+                // height; the resize handlers leave Height at NaN between drags.
+                var height = adornedElement.Height;
+                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, adorner.DesiredSize.Height);
                 var top = System.Windows.Controls.Canvas.GetTop(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.MinHeight = newHeight;
                 adornedElement.Height = double.NaN;
-                // Shifts the top by the height gained so the bottom edge stays put. MinHeight 40
+                // Shifts the top by the height gained so the bottom edge stays put. Height 40
                 // growing to 55 with top 10 gives a new top of -5.
                 System.Windows.Controls.Canvas.SetTop(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement, top - (newHeight - height));
                 Top = top - (newHeight - height);
@@ -274,8 +274,8 @@ namespace FeedbackTool.Controls
 
                 adornedElement.Width = Math.Max(adornedElement.Width + args.HorizontalChange, adorner.DesiredSize.Width);
 
-                var height = adornedElement.MinHeight;
-                var newHeight = Math.Max(adornedElement.MinHeight - args.VerticalChange, adorner.DesiredSize.Height);
+                var height = adornedElement.Height;
+                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, adorner.DesiredSize.Height);
                 var top = System.Windows.Controls.Canvas.GetTop(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.MinHeight = newHeight;
                 adornedElement.Height = double.NaN;
@@ -323,6 +323,7 @@ namespace FeedbackTool.Controls
                 // following the pointer.
                 if (e.LeftButton != MouseButtonState.Pressed)
                 {
+                    IsDragged = false;
                     _whiteRectangle.ReleaseMouseCapture();
                     _blueRectangle.ReleaseMouseCapture();
                     _outerFocusRectangle.ReleaseMouseCapture();
@@ -334,13 +335,13 @@ namespace FeedbackTool.Controls
                 // constant, so the element does not jump to the cursor.
                 var diffX = _startPoint.X - _originalLeft;
                 var diffY = _startPoint.Y - _originalTop;
-                Left = position.X - diffX;
-                Top = position.Y - diffY;
 
-                // IsDragged is set on the first press and never cleared, so once any press has
-                // occurred every later pressed move repositions the element.
+                // IsDragged is set by a press on the frame and cleared on release, so only a drag
+                // that started on the frame repositions the element.
                 if (IsDragged)
                 {
+                    Left = position.X - diffX;
+                    Top = position.Y - diffY;
                     System.Windows.Controls.Canvas.SetTop(VisualTreeHelper.GetParent(AdornedElement) as FrameworkElement, Top);
                     System.Windows.Controls.Canvas.SetLeft(VisualTreeHelper.GetParent(AdornedElement) as FrameworkElement, Left);
                 }
@@ -355,6 +356,7 @@ namespace FeedbackTool.Controls
 
         private void WhiteRectangle_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            IsDragged = false;
             _whiteRectangle.ReleaseMouseCapture();
             _blueRectangle.ReleaseMouseCapture();
             _outerFocusRectangle.ReleaseMouseCapture();

@@ -11,7 +11,7 @@ namespace FeedbackTool.ViewModels.Shapes
     /// <seealso cref="FeedbackTool.ViewModels.ShapeViewModel" />
     internal class RectangleViewModel : ShapeViewModel
     {
-        private static readonly ILog Logger = LogManager.GetLogger(typeof(CircleViewModel));
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(RectangleViewModel));
         private double _height;
         private Point _startPoint;
         private double _width;
