@@ -67,10 +67,10 @@ namespace FeedbackTool.Controls
 
             visualChildren.Add(_outerFocusRectangle);
 
-            bottomLeft.DragDelta += new DragDeltaEventHandler(HandleBottomLeft);
-            bottomRight.DragDelta += new DragDeltaEventHandler(HandleBottomRight);
-            topLeft.DragDelta += new DragDeltaEventHandler(HandleTopLeft);
-            topRight.DragDelta += new DragDeltaEventHandler(HandleTopRight);
+            bottomLeft.DragDelta += HandleBottomLeft;
+            bottomRight.DragDelta += HandleBottomRight;
+            topLeft.DragDelta += HandleTopLeft;
+            topRight.DragDelta += HandleTopRight;
 
             _whiteRectangle.PreviewMouseDown += Rectangle_MouseDown;
             _whiteRectangle.MouseMove += Rectangle_MouseMove;
@@ -187,19 +187,19 @@ namespace FeedbackTool.Controls
             try
             {
                 var adornedElement = AdornedElement as FrameworkElement;
-                var adorner = sender as Thumb;
-                if (adornedElement == null || adorner == null) return;
+                var thumb = sender as Thumb;
+                if (adornedElement == null || thumb == null) return;
                 EnforceSize(adornedElement);
 
                 // Height goes into MinHeight and Height is reset to auto, so content such as
                 // wrapping text can still grow the element beyond the dragged height.
-                adornedElement.MinHeight = Math.Max(args.VerticalChange + adornedElement.Height, adorner.DesiredSize.Height);
+                adornedElement.MinHeight = Math.Max(args.VerticalChange + adornedElement.Height, thumb.DesiredSize.Height);
                 adornedElement.Height = double.NaN;
 
                 var width = adornedElement.Width;
                 // Dragging the left edge left gives a negative HorizontalChange and widens the
                 // element. The width never drops below the thumb's own size.
-                var newWidth = Math.Max(adornedElement.Width - args.HorizontalChange, adorner.DesiredSize.Width);
+                var newWidth = Math.Max(adornedElement.Width - args.HorizontalChange, thumb.DesiredSize.Width);
                 var left = System.Windows.Controls.Canvas.GetLeft(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.Width = newWidth;
                 // Moving the left edge keeps the right edge fixed. Width 100 growing to 120 with
@@ -217,13 +217,13 @@ namespace FeedbackTool.Controls
         private void HandleBottomRight(object sender, DragDeltaEventArgs args)
         {
             var adornedElement = AdornedElement as FrameworkElement;
-            var adorner = sender as Thumb;
-            if (adornedElement == null || adorner == null) return;
+            var thumb = sender as Thumb;
+            if (adornedElement == null || thumb == null) return;
 
             EnforceSize(adornedElement);
 
-            adornedElement.Width = Math.Max(adornedElement.Width + args.HorizontalChange, adorner.DesiredSize.Width);
-            adornedElement.MinHeight = Math.Max(args.VerticalChange + adornedElement.Height, adorner.DesiredSize.Height);
+            adornedElement.Width = Math.Max(adornedElement.Width + args.HorizontalChange, thumb.DesiredSize.Width);
+            adornedElement.MinHeight = Math.Max(args.VerticalChange + adornedElement.Height, thumb.DesiredSize.Height);
             adornedElement.Height = double.NaN;
         }
 
@@ -232,12 +232,12 @@ namespace FeedbackTool.Controls
             try
             {
                 var adornedElement = AdornedElement as FrameworkElement;
-                var adorner = sender as Thumb;
-                if (adornedElement == null || adorner == null) return;
+                var thumb = sender as Thumb;
+                if (adornedElement == null || thumb == null) return;
                 EnforceSize(adornedElement);
 
                 var width = adornedElement.Width;
-                var newWidth = Math.Max(adornedElement.Width - args.HorizontalChange, adorner.DesiredSize.Width);
+                var newWidth = Math.Max(adornedElement.Width - args.HorizontalChange, thumb.DesiredSize.Width);
                 var left = System.Windows.Controls.Canvas.GetLeft(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.Width = newWidth;
                 System.Windows.Controls.Canvas.SetLeft(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement, left - (newWidth - width));
@@ -246,7 +246,7 @@ namespace FeedbackTool.Controls
                 // The top edge works from Height, which EnforceSize has just pinned to the real
                 // height; the resize handlers leave Height at NaN between drags.
                 var height = adornedElement.Height;
-                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, adorner.DesiredSize.Height);
+                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, thumb.DesiredSize.Height);
                 var top = System.Windows.Controls.Canvas.GetTop(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.MinHeight = newHeight;
                 adornedElement.Height = double.NaN;
@@ -267,15 +267,15 @@ namespace FeedbackTool.Controls
             try
             {
                 var adornedElement = AdornedElement as FrameworkElement;
-                var adorner = sender as Thumb;
-                if (adornedElement == null || adorner == null) return;
+                var thumb = sender as Thumb;
+                if (adornedElement == null || thumb == null) return;
 
                 EnforceSize(adornedElement);
 
-                adornedElement.Width = Math.Max(adornedElement.Width + args.HorizontalChange, adorner.DesiredSize.Width);
+                adornedElement.Width = Math.Max(adornedElement.Width + args.HorizontalChange, thumb.DesiredSize.Width);
 
                 var height = adornedElement.Height;
-                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, adorner.DesiredSize.Height);
+                var newHeight = Math.Max(adornedElement.Height - args.VerticalChange, thumb.DesiredSize.Height);
                 var top = System.Windows.Controls.Canvas.GetTop(VisualTreeHelper.GetParent(adornedElement) as FrameworkElement);
                 adornedElement.MinHeight = newHeight;
                 adornedElement.Height = double.NaN;
