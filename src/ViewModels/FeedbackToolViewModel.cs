@@ -109,7 +109,7 @@ namespace FeedbackTool.ViewModels
         {
             get
             {
-                return _feedbackToolModel.CurrentContext.Equals(Context.Diagnosis) ? true : false;
+                return _feedbackToolModel.CurrentContext.Equals(Context.Diagnosis);
             }
         }
 
@@ -120,7 +120,7 @@ namespace FeedbackTool.ViewModels
         {
             get
             {
-                return _feedbackToolModel.CurrentContext.Equals(Context.System) ? true : false;
+                return _feedbackToolModel.CurrentContext.Equals(Context.System);
             }
         }
 
@@ -138,8 +138,7 @@ namespace FeedbackTool.ViewModels
             dynamic settings = new ExpandoObject();
             settings.WindowState = WindowState.Maximized;
 
-            IAddMarkingViewModel model = null;
-            model = IoC.Get<IAddMarkingViewModel>().Ctor(dataContext.MediaThumbnailPath);
+            var model = IoC.Get<IAddMarkingViewModel>().Ctor(dataContext.MediaThumbnailPath);
 
             IoC.Get<IWindowManager>().ShowDialog(model, null, settings);
 
@@ -157,12 +156,10 @@ namespace FeedbackTool.ViewModels
             // blocks until the capture dialog closes, then the window is shown again.
             Application.Current.MainWindow.Hide();
 
-            ICreateScreenshotViewModel model = null;
-
             dynamic settings = new ExpandoObject();
             settings.WindowState = WindowState.Normal;
 
-            model = IoC.Get<ICreateScreenshotViewModel>();
+            var model = IoC.Get<ICreateScreenshotViewModel>();
             IoC.Get<IWindowManager>().ShowDialog(model, null, settings);
 
             Application.Current.MainWindow.Show();
