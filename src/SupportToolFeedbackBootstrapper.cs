@@ -222,11 +222,11 @@ namespace FeedbackTool
                 Logger.Info($"Switching to language: {culture}...");
                 Logger.Info("...successful.");
             }
-            catch (Exception _e)
+            catch (Exception exception)
             {
                 //fallback to default value in main resource file
                 Logger.Error($"...unsuccessful! Could not set CurrentUICulture to locale: {culture}");
-                Logger.Error(_e.Message);
+                Logger.Error(exception.Message);
             }
         }
 
@@ -364,9 +364,9 @@ namespace FeedbackTool
             e.Handled = true;
             // Appends the inner exception's message on a new line when there is one. For example,
             // "outer" with inner "inner" gives "outer\ninner" in the formatted text.
-            string nExceptionMessage = string.Format(Resources.MessageBox_UnhandledExceptionShutdownApplication, e.Exception.Message + (e.Exception.InnerException != null ? NewLine + e.Exception.InnerException.Message : null));
+            string sExceptionMessage = string.Format(Resources.MessageBox_UnhandledExceptionShutdownApplication, e.Exception.Message + (e.Exception.InnerException != null ? NewLine + e.Exception.InnerException.Message : null));
 
-            Logger.Error(nExceptionMessage);
+            Logger.Error(sExceptionMessage);
             Logger.Error(e.Exception.StackTrace);
 
             base.OnUnhandledException(sender, e);
